@@ -1,7 +1,9 @@
 extern alias part001;
+extern alias part002;
 extern alias part005;
 extern alias part006;
 extern alias part007;
+extern alias part008;
 
 namespace foo.Tests
 {
@@ -19,6 +21,7 @@ namespace foo.Tests
     {
         private List<string> calls = new List<string>();
         private WorkflowCompletedEventArgs completed;
+        private part002::foo.Workflow1 workflow002;
         private Exception terminated;
 
         [Fact]
@@ -30,6 +33,21 @@ namespace foo.Tests
             this.Run(this.Create(typeof(part001::foo.Workflow1), parameters));
             Assert.InRange(watch.ElapsedMilliseconds, 300, 5000);
             Assert.Equal(TimeSpan.FromMilliseconds(300), this.completed.OutputParameters["delayActivity1_TimeoutDuration1"]);
+        }
+
+        [Fact]
+        public void Part002LetsASubscriberSetTheTimeoutJustBeforeTheWait()
+        {
+            Dictionary<string, object> parameters = new Dictionary<string, object>();
+            parameters["delayActivity1_TimeoutDuration1"] = TimeSpan.FromMinutes(5);
+            WorkflowInstance instance = this.Create(typeof(part002::foo.Workflow1), parameters);
+            this.workflow002 = (part002::foo.Workflow1)instance.GetWorkflowDefinition();
+            this.workflow002.delayActivity1_InitializeTimeoutDuration1 += this.OnInitializeTimeoutDuration;
+            this.workflow002.Workflow1_Completed1 = this.OnCompleted;
+            Stopwatch watch = Stopwatch.StartNew();
+            this.Run(instance);
+            Assert.InRange(watch.ElapsedMilliseconds, 0, 5000);
+            Assert.Equal(new string[] { "InitializeTimeoutDuration", "Completed" }, this.calls);
         }
 
         [Fact]
@@ -57,6 +75,17 @@ namespace foo.Tests
             Assert.Empty(this.completed.OutputParameters);
         }
 
+        [Fact]
+        public void Part008CallsItsInitializedFieldAndCompletedSubscribers()
+        {
+            WorkflowInstance instance = this.Create(typeof(part008::foo.Workflow1), new Dictionary<string, object>());
+            part008::foo.Workflow1 workflow = (part008::foo.Workflow1)instance.GetWorkflowDefinition();
+            workflow.Workflow1_Initialized1 = this.OnInitialized;
+            workflow.Workflow1_Completed1 += this.OnCompleted;
+            this.Run(instance);
+            Assert.Equal(new string[] { "Initialized", "Completed" }, this.calls);
+        }
+
         private WorkflowInstance Create(Type workflowType, Dictionary<string, object> parameters)
         {
             WorkflowRuntime runtime = new WorkflowRuntime();
@@ -75,6 +104,17 @@ namespace foo.Tests
         private void OnInitialized(object sender, EventArgs e)
         {
             this.calls.Add("Initialized");
+        }
+
+        private void OnInitializeTimeoutDuration(object sender, EventArgs e)
+        {
+            this.calls.Add("InitializeTimeoutDuration");
+            this.workflow002.delayActivity1_TimeoutDuration1 = TimeSpan.Zero;
+        }
+
+        private void OnCompleted(object sender, EventArgs e)
+        {
+            this.calls.Add("Completed");
         }
 
         private void OnWorkflowCompleted(object sender, WorkflowCompletedEventArgs e)

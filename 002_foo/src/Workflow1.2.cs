@@ -46,7 +46,17 @@ namespace foo
         [Category("Handlers")]
         [DesignerSerializationVisibilityAttribute(DesignerSerializationVisibility.Visible)]
         [Browsable(true)]
-        public event EventHandler delayActivity1_InitializeTimeoutDuration1;
+        public event EventHandler delayActivity1_InitializeTimeoutDuration1
+        {
+            add
+            {
+                base.AddHandler(delayActivity1_InitializeTimeoutDuration1Event, value);
+            }
+            remove
+            {
+                base.RemoveHandler(delayActivity1_InitializeTimeoutDuration1Event, value);
+            }
+        }
 
         public Workflow1()
         {

@@ -20,7 +20,6 @@ namespace foo
     public class Workflow1 : SequentialWorkflowActivity
     {
         public EventHandler Workflow1_Initialized1;
-        private EventHandler completed1Handler;
         [ValidationOptionAttribute(ValidationOption.Optional), Category("Handlers"), DesignerSerializationVisibilityAttribute(DesignerSerializationVisibility.Visible), BrowsableAttribute(true)]
         public event System.EventHandler Workflow1_Completed1
         {
@@ -29,12 +28,12 @@ namespace foo
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
             add
             {
-                completed1Handler += value;
+                base.AddHandler(Workflow1_Completed1Event, value);
             }
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
             remove
             {
-                completed1Handler -= value;
+                base.RemoveHandler(Workflow1_Completed1Event, value);
             }
         }
         public Workflow1()
