@@ -1,5 +1,7 @@
 extern alias part001;
 extern alias part002;
+extern alias part003;
+extern alias part004;
 extern alias part005;
 extern alias part006;
 extern alias part007;
@@ -48,6 +50,23 @@ namespace foo.Tests
             this.Run(instance);
             Assert.InRange(watch.ElapsedMilliseconds, 0, 5000);
             Assert.Equal(new string[] { "InitializeTimeoutDuration", "Completed" }, this.calls);
+        }
+
+        [Fact]
+        public void Part003ChecksCondition1AndCallsItsInitializedFieldAndCompletedSubscribers()
+        {
+            WorkflowInstance instance = this.Create(typeof(part003::foo.Workflow1), new Dictionary<string, object>());
+            part003::foo.Workflow1 workflow = (part003::foo.Workflow1)instance.GetWorkflowDefinition();
+            workflow.Workflow1_Initialized1 = this.OnInitialized;
+            workflow.Workflow1_Completed1 += this.OnCompleted;
+            this.Run(instance);
+            Assert.Equal(new string[] { "Initialized", "Completed" }, this.calls);
+        }
+
+        [Fact]
+        public void Part004ChecksCondition1AndCompletes()
+        {
+            this.Run(this.Create(typeof(part004::foo.Workflow1), new Dictionary<string, object>()));
         }
 
         [Fact]

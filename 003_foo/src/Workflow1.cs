@@ -26,7 +26,14 @@ namespace foo {
         [System.ComponentModel.Category("Handlers")]
         [System.ComponentModel.DesignerSerializationVisibilityAttribute(System.ComponentModel.DesignerSerializationVisibility.Visible)]
         [System.ComponentModel.Browsable(true)]
-        public event System.EventHandler Workflow1_Completed1;
+        public event System.EventHandler Workflow1_Completed1 {
+            add {
+                base.AddHandler(Workflow1_Completed1Event, value);
+            }
+            remove {
+                base.RemoveHandler(Workflow1_Completed1Event, value);
+            }
+        }
 
         /// <summary>
         /// CanModifyActivities must stay true while children, conditions and bindings are added,
