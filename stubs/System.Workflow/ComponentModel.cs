@@ -94,12 +94,16 @@ namespace System.Workflow.ComponentModel
 
         protected void AddHandler(DependencyProperty dependencyEvent, Delegate value)
         {
-            this.values[dependencyEvent] = Delegate.Combine((Delegate)this.GetValue(dependencyEvent), value);
+            object handlers;
+            this.values.TryGetValue(dependencyEvent, out handlers);
+            this.values[dependencyEvent] = Delegate.Combine((Delegate)handlers, value);
         }
 
         protected void RemoveHandler(DependencyProperty dependencyEvent, Delegate value)
         {
-            this.values[dependencyEvent] = Delegate.Remove((Delegate)this.GetValue(dependencyEvent), value);
+            object handlers;
+            this.values.TryGetValue(dependencyEvent, out handlers);
+            this.values[dependencyEvent] = Delegate.Remove((Delegate)handlers, value);
         }
     }
 
