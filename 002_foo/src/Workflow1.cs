@@ -1,50 +1,70 @@
 using System;
-using System.Workflow.Activities;
+using System.ComponentModel;
 using System.Workflow.ComponentModel;
+using System.Workflow.Activities;
+using System.Workflow.ComponentModel.Compiler;
+using System.Workflow.ComponentModel.Serialization;
+using System.Workflow.Runtime;
 
 namespace foo
 {
-    public partial class Workflow1
+    [WorkflowMarkupSourceAttribute("C:\\Myfile.xoml", "71443325CE154230AF3BE7006251F4EF")]
+    public partial class Workflow1 : SequentialWorkflowActivity
     {
         /// <summary>
-        /// Runs only after delayActivity1 finishes, because the sequence adds the delay first.
+        /// The delay reads its TimeoutDuration through a binding to this property, so the wait
+        /// lasts as long as this value.
         /// </summary>
-        private CodeActivity codeActivity1;
-        private DelayActivity delayActivity1;
+        public static DependencyProperty delayActivity1_TimeoutDuration1Property = DependencyProperty.Register("delayActivity1_TimeoutDuration1", typeof(TimeSpan), typeof(Workflow1));
+        /// <summary>
+        /// Registered so the delay's InitializeTimeoutDuration binding can reach a handler on the
+        /// workflow, letting the host set the timeout just before the wait starts.
+        /// </summary>
+        public static DependencyProperty delayActivity1_InitializeTimeoutDuration1Event = DependencyProperty.Register("delayActivity1_InitializeTimeoutDuration1", typeof(EventHandler), typeof(Workflow1));
 
-        private void InitializeComponent()
+        /// <summary>
+        /// The workflow's Completed event is bound to this field by name, so renaming it breaks the
+        /// binding.
+        /// </summary>
+        public EventHandler Workflow1_Completed1;
+
+        [DesignerSerializationVisibilityAttribute(DesignerSerializationVisibility.Visible)]
+        [Category("Misc")]
+        [Browsable(true)]
+        public TimeSpan delayActivity1_TimeoutDuration1
         {
-            this.CanModifyActivities = true;
-            ActivityBind initializeTimeoutBind = new ActivityBind();
-            ActivityBind timeoutDurationBind = new ActivityBind();
-            ActivityBind completedBind = new ActivityBind();
-            this.codeActivity1 = new CodeActivity();
-            this.delayActivity1 = new DelayActivity();
-            // 
-            // codeActivity1
-            // 
-            this.codeActivity1.Name = "codeActivity1";
-            this.codeActivity1.ExecuteCode += new EventHandler(this.Executew);
-            initializeTimeoutBind.Name = "Workflow1";
-            initializeTimeoutBind.Path = "delayActivity1_InitializeTimeoutDuration1";
-            timeoutDurationBind.Name = "Workflow1";
-            timeoutDurationBind.Path = "delayActivity1_TimeoutDuration1";
-            // 
-            // delayActivity1
-            // 
-            this.delayActivity1.Name = "delayActivity1";
-            this.delayActivity1.SetBinding(DelayActivity.InitializeTimeoutDurationEvent, initializeTimeoutBind);
-            this.delayActivity1.SetBinding(DelayActivity.TimeoutDurationProperty, timeoutDurationBind);
-            completedBind.Name = "/Self";
-            completedBind.Path = "Workflow1_Completed1";
-            // 
-            // Workflow1
-            // 
-            this.Activities.Add(this.delayActivity1);
-            this.Activities.Add(this.codeActivity1);
-            this.Name = "Workflow1";
-            this.SetBinding(SequentialWorkflowActivity.CompletedEvent, completedBind);
-            this.CanModifyActivities = false;
+            get
+            {
+                return (TimeSpan)this.GetValue(delayActivity1_TimeoutDuration1Property);
+            }
+            set
+            {
+                this.SetValue(delayActivity1_TimeoutDuration1Property, value);
+            }
+        }
+
+        [Category("Handlers")]
+        [DesignerSerializationVisibilityAttribute(DesignerSerializationVisibility.Visible)]
+        [Browsable(true)]
+        public event EventHandler delayActivity1_InitializeTimeoutDuration1
+        {
+            add
+            {
+                base.AddHandler(delayActivity1_InitializeTimeoutDuration1Event, value);
+            }
+            remove
+            {
+                base.RemoveHandler(delayActivity1_InitializeTimeoutDuration1Event, value);
+            }
+        }
+
+        public Workflow1()
+        {
+            InitializeComponent();
+        }
+
+        private void Executew(object sender, EventArgs e)
+        {
         }
     }
 }
