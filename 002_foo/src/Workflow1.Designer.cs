@@ -24,7 +24,7 @@ namespace foo
             // codeActivity1
             // 
             this.codeActivity1.Name = "codeActivity1";
-            this.codeActivity1.ExecuteCode += new EventHandler(this.Executew);
+            this.codeActivity1.ExecuteCode += new EventHandler(this.codeActivity1_ExecuteCode);
             initializeTimeoutBind.Name = "Workflow1";
             initializeTimeoutBind.Path = "delayActivity1_InitializeTimeoutDuration1";
             timeoutDurationBind.Name = "Workflow1";

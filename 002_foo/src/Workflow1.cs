@@ -63,7 +63,7 @@ namespace foo
             InitializeComponent();
         }
 
-        private void Executew(object sender, EventArgs e)
+        private void codeActivity1_ExecuteCode(object sender, EventArgs e)
         {
         }
     }

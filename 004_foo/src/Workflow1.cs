@@ -20,7 +20,7 @@ namespace foo
         /// Handler for codeActivity1, run on each pass of the loop; its empty body makes every
         /// iteration a no-op, so only Condition1 decides when the workflow ends.
         /// </summary>
-        private void Exec(object sender, EventArgs e)
+        private void codeActivity1_ExecuteCode(object sender, EventArgs e)
         {
         }
         public Workflow1()
@@ -41,7 +41,7 @@ namespace foo
             // codeActivity1
             // 
             this.codeActivity1.Name = "codeActivity1";
-                this.codeActivity1.ExecuteCode += new EventHandler(this.Exec);
+                this.codeActivity1.ExecuteCode += new EventHandler(this.codeActivity1_ExecuteCode);
             // 
             // whileActivity1
             // 

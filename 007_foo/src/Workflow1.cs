@@ -7,7 +7,7 @@ namespace foo
     public class Workflow1 : SequentialWorkflowActivity
     {
         private CodeActivity codeActivity1;
-        private void Awesome(object sender, EventArgs e)
+        private void codeActivity1_ExecuteCode(object sender, EventArgs e)
         {}
         public Workflow1()
         {
@@ -22,7 +22,7 @@ namespace foo
             this.CanModifyActivities = true;
             this.codeActivity1 = new CodeActivity();
             this.codeActivity1.Name = "codeActivity1";
-            this.codeActivity1.ExecuteCode += new EventHandler(this.Awesome);
+            this.codeActivity1.ExecuteCode += new EventHandler(this.codeActivity1_ExecuteCode);
             this.Activities.Add(this.codeActivity1);
             this.Name = "Workflow1";
             this.CanModifyActivities = false;
