@@ -34,7 +34,7 @@ namespace foo
         private void InitializeComponent()
         {
             this.CanModifyActivities = true;
-            Rules.RuleConditionReference a = new Rules.RuleConditionReference();
+            Rules.RuleConditionReference whileactivity1_ruleconditionreference1 = new Rules.RuleConditionReference();
                 this.codeActivity1 = new CodeActivity();
                 this.whileActivity1 = new WhileActivity();
             // 
@@ -46,8 +46,8 @@ namespace foo
             // whileActivity1
             // 
             this.whileActivity1.Activities.Add(this.codeActivity1);
-            a.ConditionName = "Condition1";
-                this.whileActivity1.Condition = a;
+            whileactivity1_ruleconditionreference1.ConditionName = "Condition1";
+                this.whileActivity1.Condition = whileactivity1_ruleconditionreference1;
                 this.whileActivity1.Name = "whileActivity1";
             // 
             // Workflow1
