@@ -61,7 +61,7 @@ namespace foo
             activitybind5.Path = "delayActivity1_TimeoutDuration1";
             // delayActivity1
             this.delayActivity1.Name = "delayActivity1";
-            this.delayActivity1.SetBinding(DelayActivity.TimeoutDurationProperty, ((System.Workflow.ComponentModel.ActivityBind)(activitybind5)));
+            this.delayActivity1.SetBinding(DelayActivity.TimeoutDurationProperty, activitybind5);
             // Workflow1
             this.Activities.Add(this.delayActivity1);
             this.Name = "Workflow1";

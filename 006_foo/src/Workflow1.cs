@@ -32,7 +32,7 @@ public class Workflow1 : SequentialWorkflowActivity
         // delayActivity1
         // 
         this.delayActivity1.Name = "delayActivity1";
-        this.delayActivity1.SetBinding(System.Workflow.Activities.DelayActivity.TimeoutDurationProperty, ((System.Workflow.ComponentModel.ActivityBind)(activitybind1)));
+        this.delayActivity1.SetBinding(System.Workflow.Activities.DelayActivity.TimeoutDurationProperty, activitybind1);
         // 
         // Workflow1
         // 
