@@ -54,14 +54,14 @@ namespace foo
         private void InitializeComponent()
         {
             this.CanModifyActivities = true;
-            System.Workflow.ComponentModel.ActivityBind activitybind5 = new System.Workflow.ComponentModel.ActivityBind();
+            System.Workflow.ComponentModel.ActivityBind activitybind1 = new System.Workflow.ComponentModel.ActivityBind();
             this.delayActivity1 = new DelayActivity();
-            // activitybind5
-            activitybind5.Name = "Workflow1";
-            activitybind5.Path = "delayActivity1_TimeoutDuration1";
+            // activitybind1
+            activitybind1.Name = "Workflow1";
+            activitybind1.Path = "delayActivity1_TimeoutDuration1";
             // delayActivity1
             this.delayActivity1.Name = "delayActivity1";
-            this.delayActivity1.SetBinding(DelayActivity.TimeoutDurationProperty, activitybind5);
+            this.delayActivity1.SetBinding(DelayActivity.TimeoutDurationProperty, activitybind1);
             // Workflow1
             this.Activities.Add(this.delayActivity1);
             this.Name = "Workflow1";
