@@ -53,7 +53,7 @@ namespace foo {
             this.whileActivity1.Name = "whileActivity1";
             // delayActivity1
             this.delayActivity1.Name = "delayActivity1";
-            this.delayActivity1.TimeoutDuration = System.TimeSpan.Parse("00:00:00");
+            this.delayActivity1.TimeoutDuration = System.TimeSpan.Zero;
             // activitybind1
             activitybind1.Name = "Workflow1";
             activitybind1.Path = "Workflow1_Initialized1";
